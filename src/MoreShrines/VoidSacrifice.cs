@@ -8,7 +8,7 @@ using RoR2.Artifacts;
 
 namespace Obravan.MoreShrines
 {
-    [BepInPlugin("com.obravan.voidsacrifice", "Sacrifice Void Cradles", "1.0.0")]
+    [BepInPlugin(ModGuid, ModName, ModVer)]
 
     public class VoidSacrifice : BaseUnityPlugin
     {
