@@ -21,7 +21,6 @@ namespace Obravan.MoreShrines
         private void Start()
         {
             // To prevent it from clogging up the module viewer and the modded section on selecting host
-            GameObject gameObject = base.gameObject;
             gameObject.hideFlags |= HideFlags.HideAndDontSave;
 
             instance = this;
