@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine;
 using System.Linq;
 using BepInEx;
-using System;
 using RoR2.Artifacts;
 
 namespace Obravan.MoreShrines
@@ -54,7 +53,7 @@ namespace Obravan.MoreShrines
                 return true;
             }
 
-            dccs.RemoveCardsThatFailFilter(new Predicate<DirectorCard>(isNotChest));
+            dccs.RemoveCardsThatFailFilter(isNotChest);
         }
 
         private void InteractableSpawnCard_Spawn(On.RoR2.InteractableSpawnCard.orig_Spawn orig, InteractableSpawnCard self, Vector3 position, Quaternion rotation, DirectorSpawnRequest directorSpawnRequest, ref SpawnCard.SpawnResult result)
