@@ -48,7 +48,7 @@ namespace Obravan.MoreShrines
                     // Every other interactable card is dropped exactly when it is flagged
                     // skipSpawnWhenSacrificeArtifactEnabled; non-interactable cards are always
                     // kept.
-                    return (!((interactableSpawnCard != null) && interactableSpawnCard.skipSpawnWhenSacrificeArtifactEnabled));
+                    return !interactableSpawnCard.skipSpawnWhenSacrificeArtifactEnabled;
                 }
                 return true;
             }

@@ -45,9 +45,8 @@ namespace Obravan.VoidSacrifice
                     }
                     else
                     {
-                        // The null check is redundant here; only the skip flag decides for other
-                        // interactables.
-                        return isc == null || !isc.skipSpawnWhenSacrificeArtifactEnabled;
+                        // Only the skip flag decides for other interactables.
+                        return !isc.skipSpawnWhenSacrificeArtifactEnabled;
                     }
                 }
                 else
